@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EntranceTenkey : MonoBehaviour
+{
+	public GameObject entranceTenkeyOpen;
+	public GameObject entranceTenkeyClose;
+}
