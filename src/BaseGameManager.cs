@@ -168,6 +168,9 @@ public class BaseGameManager : Singleton<BaseGameManager>
         // the subclass fade plays.
         yield return StartCoroutine(Init());
         GetUI.Init();
+        // The scene's bird is set going in the room that Init made active.
+        BlueBird bird = FindObjectOfType<BlueBird>();
+        if (bird != null) bird.Init();
         yield return StartCoroutine(IFade());
         // Releasing the fade lock again here means the camera fade is unlocked even when a
         // subclass IFade override does not release it.
@@ -287,9 +290,9 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// <param name="isend_uicoll">ゲーム終了後のUI表示</param>
     /// <param name="is_closebutton">閉じるボタンの表示</param>
     protected IEnumerator GetStageTextSend(List<TextData.Data.Content.Line> data, float sendtime = 0.02f, 
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
-        return GetTextWindow.TextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod);
+        return GetTextWindow.TextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable);
     }
 
     /// <summary>
@@ -300,10 +303,10 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// <param name="isend_uicoll">ゲーム終了後のUI表示</param>
     /// <param name="is_closebutton">閉じるボタンの表示</param>
     protected IEnumerator GetStageTextSend(string texttag, float sendtime = 0.02f, 
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
         List<TextData.Data.Content.Line> data = GetStageText.GetText(texttag);
-        return GetStageTextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod);
+        return GetStageTextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable);
     }
 
     /// <summary>
@@ -314,9 +317,9 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// <param name="isend_uicoll">ゲーム終了後のUI表示</param>
     /// <param name="is_closebutton">閉じるボタンの表示</param>
     protected IEnumerator GetCommonTextSend(List<TextData.Data.Content.Line> data, float sendtime = 0.02f, 
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
-        return GetTextWindow.TextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod);
+        return GetTextWindow.TextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable);
     }
 
     /// <summary>
@@ -327,11 +330,11 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// <param name="isend_uicoll">ゲーム終了後のUI表示</param>
     /// <param name="is_closebutton">閉じるボタンの表示</param>
     protected IEnumerator GetCommonTextSend(string texttag, float sendtime = 0.02f, 
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
         // Common text is looked up with index 0 plus the tag, while stage text uses the tag alone.
         List<TextData.Data.Content.Line> data = GetCommonText.GetText(0, texttag);
-        return GetCommonTextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod);
+        return GetCommonTextSend(data, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable);
     }
 
     /// <summary>
@@ -350,12 +353,12 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// 文字送り
     /// </summary>
     protected Coroutine AddToStartStageTextSend(string texttag, float sendtime = 0.02f,
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
         // Every stored dialogue coroutine is stopped before a new one starts, so only one text
         // send runs at a time.
         AllStopSendMethod();
-        AddTextSend(texttag, GetStageTextSend(texttag, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod));
+        AddTextSend(texttag, GetStageTextSend(texttag, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable));
         // The coroutine started here is the enumerator now stored under the tag. A later
         // StopSendMethod or AllStopSendMethod with that tag reaches this run.
         return StartCoroutine(textsend[texttag]);
@@ -418,10 +421,10 @@ public class BaseGameManager : Singleton<BaseGameManager>
     /// アップ画面上で文字送り
     /// </summary>
     protected Coroutine AddToStartCommonTextSend(string texttag, float sendtime = 0.02f,
-        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null)
+        bool isend_uicoll = false, bool is_closebutton = true, Func<IEnumerator> startmetod = null, Func<IEnumerator> endmetod = null, bool isCloseWaitInputable = false)
     {
         AllStopSendMethod();
-        AddTextSend(texttag, GetCommonTextSend(texttag, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod));
+        AddTextSend(texttag, GetCommonTextSend(texttag, sendtime, isend_uicoll, is_closebutton, startmetod, endmetod, isCloseWaitInputable));
         return StartCoroutine(textsend[texttag]);
     }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TextData;
+using static TextData;
 using TextPlate;
 
 /// <summary>

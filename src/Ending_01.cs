@@ -93,7 +93,7 @@ public class Ending_01 : MonoBehaviour
 		// check.
 		if(!PlayerPrefs.HasKey("ステージ21進行可"))
 		{
-			PlayerPrefs.DeleteKey("ステー21_解放");
+			PlayerPrefs.DeleteKey("ステージ21_解放");
 		}
 
 		if(isShownOP) { skipButton.SetActive(true); }
@@ -243,7 +243,7 @@ public class Ending_01 : MonoBehaviour
 	{
 		if(!PlayerPrefs.HasKey("ステージ21進行可"))
 		{
-			PlayerPrefs.DeleteKey("ステー21_解放");
+			PlayerPrefs.DeleteKey("ステージ21_解放");
 		}
 		Singleton<FadeManager>.Instance.LoadLevel("Title", 1f, 1f);
 	}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 
-using V2; //ダイアログテキスト
 
 public class GameManager01 : BaseGameManager
 {  

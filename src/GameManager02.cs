@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using V2; //ダイアログテキスト
 
 public class GameManager02 : BaseGameManager
 {

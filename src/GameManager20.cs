@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using GoogleMobileAds.Api;
-using Coin;
 
 public class GameManager20 : BaseGameManager {
 
