@@ -18,8 +18,8 @@ public class FadeManager : Singleton<FadeManager>
     /// </summary>
     public void LoadLevel(string scenename, float fadeout, float fadein)
     {
+        // No lock: the scenes loaded this way (stages, endings) fade in without releasing one.
         if (CameraFade.IsActive) return;
-        CameraFade.IsFadeLock = true;
         CameraFade.Trans(fadeout, fadein, scenename);
     }
 
