@@ -82,7 +82,8 @@ namespace Example
                     Drag(words[1], ParseFloat(words[2]), ParseFloat(words[3]));
                     break;
                 default:
-                    Tap(words[0], words.Count > 1 ? words[1] : "OnClick", words.Skip(2).ToArray());
+                    if (words.Count == 1) Click(words[0]);
+                    else Tap(words[0], words[1], words.Skip(2).ToArray());
                     break;
             }
             Host.Settle();
@@ -123,6 +124,26 @@ namespace Example
         }
 
         /// <summary>
+        /// A plain tap as the scene's wiring delivers it: an object with a UIEventTrigger gets NGUI's
+        /// OnPress(true), OnPress(false) and OnClick (its wired delegates run); else its component's OnTap
+        /// (StageObjEvent, ItemBox, InputEventTrigger); else OnClick as Tap. Returns whether it landed. Does not settle.
+        /// </summary>
+        public static bool Click(string obj)
+        {
+            LastNote = "";
+            GameObject go = FindOrThrow(obj);
+            if (!Lands(go)) return false;
+            if (go.GetComponent<UIEventTrigger>() != null)
+            {
+                Send(go, "OnPress", true);
+                Send(go, "OnPress", false);
+                Send(go, "OnClick");
+                return true;
+            }
+            return Tap(obj, Components(go).Any(c => Methods(c.GetType(), "OnTap").Any()) ? "OnTap" : "OnClick");
+        }
+
+        /// <summary>
         /// A press on the object, a drag by (dx, dy) pixels over DragSteps frames, and a release: Unity's
         /// OnMouseDown/OnMouseDrag/OnMouseUp and NGUI's OnPress(true)/OnDrag(delta)/OnDragEnd/OnPress(false)
         /// on the object's components (Input.mousePosition follows). Returns whether it landed. Does not settle.
@@ -157,10 +178,12 @@ namespace Example
         public static string State()
         {
             List<string> items = Items();
+            StageGroup stage = Singleton<StageGroup>.Instance;
             return "[" + Host.ActiveScene + "]"
                 + " text: " + Or(Text().Replace("\r", "").Replace("\n", " / "))
                 + " | up: " + Or(UpScreen())
-                + " | items: " + (items.Count == 0 ? "-" : string.Join(", ", items));
+                + " | items: " + (items.Count == 0 ? "-" : string.Join(", ", items))
+                + (stage == null ? "" : " | at: " + Or(stage.Location));
         }
 
         /// <summary>The dialogue text shown: the TextWindow's label text, when the window is active ("" otherwise).</summary>
@@ -168,6 +191,7 @@ namespace Example
         {
             Component window = Live("TextWindow").FirstOrDefault(c => c.gameObject.activeInHierarchy);
             if (window == null) return "";
+            if (Get(window, "TextLabel") is string shown) return Get(window, "IsActive") as bool? == true ? shown : "";
             UILabel label = null;
             foreach (FieldInfo f in Fields(window.GetType()).Where(f => f.FieldType == typeof(UILabel)))
             {
@@ -210,7 +234,8 @@ namespace Example
         /// <summary>The active objects a player could tap: an enabled Collider2D or an event trigger (compact names; Parent/Child where names repeat).</summary>
         public static List<string> Objects()
         {
-            List<GameObject> tappable = Host.AllObjects.Where(g => g != null && g.activeInHierarchy && Lands(g)
+            StageGroup stage = Singleton<StageGroup>.Instance;
+            List<GameObject> tappable = Host.AllObjects.Where(g => g != null && g.activeInHierarchy && Lands(g) && (stage == null || g != stage.ObjColl)
                 && (g.GetComponent<Collider2D>() != null || Components(g).Any(c => HasBase(c.GetType(), "UIEventTrigger")))).ToList();
             return tappable.Select(g => tappable.Count(o => o.name == g.name) > 1 && g.transform.parent != null
                 ? g.transform.parent.name + "/" + g.name : g.name).ToList();
@@ -269,6 +294,11 @@ namespace Example
             if (!go.activeInHierarchy) { LastNote = go.name + " is not active"; return false; }
             Collider2D collider = go.GetComponent<Collider2D>();
             if (collider != null && !collider.enabled) { LastNote = go.name + "'s collider is off"; return false; }
+            // The stage's full-screen blocker (StageGroup.IsObjColl) lies above the stage objects and the background
+            // tap, below the UI, the close-ups, the text window and the clear screen.
+            StageGroup stage = Singleton<StageGroup>.Instance;
+            if (stage != null && stage.IsObjColl && (go.transform.IsChildOf(stage.transform) || go.GetComponent<InputEventTrigger>() != null))
+            { LastNote = go.name + " is under the input blocker (StageGroup.IsObjColl)"; return false; }
             return true;
         }
 

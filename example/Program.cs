@@ -14,7 +14,8 @@ namespace Example
   <object> <method> [arguments]  tap/event on a scene object (name or Parent/Child); the method runs on
                                  the object's own component, else on the scene's main script
                                  (e.g. ""Start OnStart"", ""TitleManager OnSelect"", ""Stage03 OnScene"")
-  <object>                       same as ""<object> OnClick""
+  <object>                       a plain tap as the scene wires it (a button's onClick, a stage object's,
+                                 item box's or background's OnTap), else ""<object> OnClick""
   drag <object> <dx> <dy>        press, drag by dx,dy pixels, release (OnMouseDown/OnMouseDrag/OnMouseUp)
   wait <seconds>                 let game time pass
   objects                        the active objects a player could tap

@@ -307,6 +307,7 @@ namespace UnityEngine
             {
                 if (c is Transform || c.destroyed) continue;
                 map[c] = go.AddComponent(c.GetType());
+                if (c is Behaviour b) ((Behaviour)map[c]).enabled = b.enabled;
             }
             foreach (var child in src.transform.children)
                 CloneTree(child.go, map).transform.SetParent(go.transform, false);
