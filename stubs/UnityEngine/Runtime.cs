@@ -328,7 +328,7 @@ namespace UnityEngine
                 {
                     bool stub = t.Assembly == typeof(Object).Assembly;
                     if (stub || f.IsPublic || f.IsDefined(typeof(SerializeField), true))
-                        if (!f.IsNotSerialized && !f.IsInitOnly && !f.IsLiteral) yield return f;
+                        if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && !f.IsLiteral) yield return f;
                 }
         }
 
