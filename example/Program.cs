@@ -1,8 +1,9 @@
-// The start: a console host. `dotnet run --project example -- [SceneName]` (default Title) loads the
-// scene and reads one command per line from standard input, printing the game's log and a state line
-// after each.
+// The start: a console host. `dotnet run --project example -- [SceneName [key=number ...]]` (default Title;
+// key=number: saved PlayerPrefs to start with) loads the scene and reads one command per line from standard
+// input, printing the game's log and a state line after each.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Example
@@ -29,6 +30,8 @@ after each command: the game's log, then [scene] text: <dialogue> | up: <close-u
             string scene = args.Length > 0 ? args[0] : "Title";
             bool echo = Console.IsInputRedirected;
             GameHost.Boot(quiet: true);
+            // Saved data to start with, after the scene name: key=number (PlayerPrefs.SetInt), e.g. コレクション_5=1.
+            foreach (string saved in args.Skip(1)) PlayerPrefs.SetInt(saved.Split('=')[0], int.Parse(saved.Split('=')[1]));
             Console.WriteLine("Escape game host: scene " + scene + " (type 'help' for commands)");
             GameHost.Load(scene);
             Print();
