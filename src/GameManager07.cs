@@ -264,7 +264,7 @@ public class GameManager07 : BaseGameManager
 	{
 		if(!Session.GetBoolean("ナイフゲット",false))
 		{
-			GetItem.OnItemGet("st7_item_knife","ItemKnife",true);
+			GetItem.OnItemGet("st7_item_knife","ItemKnifeSt7",true);
 			GetUpScreen.OnUpScreen("ItemKnifeSt7",true);
 			AddToStartStageTextSend("ナイフ",0.02f,false,isCloseWaitInputable: true);
 			itemKnife.SetActive(false);

@@ -42,6 +42,8 @@
 //                collider. The player's bare command "<object>" then taps it; "<object> M" always works too.
 //                An entry's click words replace the object's earlier wiring (to rewire a common room object).
 //   end=M        the object's tweens call the manager's M when they end (the scene's onFinished wiring)
+//   press=M, release=M  a press / a release on the object calls the manager's M (its UIEventTrigger's onPress /
+//                onRelease, as the close-up's event list wires them; "drag <object> 0 0" presses and releases)
 //   hide         a tap also hides the object (the scene's ObjInActive wiring; not inside close-ups)
 // Every close-up entry also gets a UIEventTrigger (UpScreenGroup.GetUpObject finds objects by it).
 using System;
@@ -288,6 +290,8 @@ namespace Example.Scenes
                         (clicks = clicks ?? Clicks(b, path, place)).Add(new EventDelegate(() => go.SetActive(false)));
                         break;
                     case "click": (clicks = clicks ?? Clicks(b, path, place)).Add(Call(b, manager, value, entry)); break;
+                    case "press": b.Obj(path, typeof(BoxCollider2D)); b.Add<UIEventTrigger>(path).onPress.Add(Call(b, manager, value, entry)); break;
+                    case "release": b.Obj(path, typeof(BoxCollider2D)); b.Add<UIEventTrigger>(path).onRelease.Add(Call(b, manager, value, entry)); break;
                     case "end":
                         foreach (UITweener tween in go.GetComponents<UITweener>()) tween.onFinished.Add(Call(b, manager, value, entry));
                         break;
