@@ -297,10 +297,10 @@ public class GameManager12 : BaseGameManager
 	public void DiaNeedle()
 	{
 		// The button stays disabled until NeedleAnimaEnd runs, so taps cannot stack while an
-		// animation plays. If 針セット is false, no animation starts and the button stays disabled.
-		diaButton.GetComponent<Collider2D>().enabled = false;
+		// animation plays.
 		if (Session.GetBoolean("針セット"))
 		{
+			diaButton.GetComponent<Collider2D>().enabled = false;
 			// The counter steps 0→1→…→11 and then wraps to 0 on the twelfth tap, which plays state
 			// "12". State names are the counter plus one, so counter 11 means state "11" has just
 			// played.
@@ -364,9 +364,9 @@ public class GameManager12 : BaseGameManager
 	{
 		// The button stays disabled until NeedleAnimaEnd re-enables it, which keeps taps from
 		// stacking while the hand animates.
-		heartButton.GetComponent<Collider2D>().enabled = false;
 		if (Session.GetBoolean("針セット"))
 		{
+			heartButton.GetComponent<Collider2D>().enabled = false;
 			switch (heartCnt)
 			{
 				case 0:
@@ -425,11 +425,10 @@ public class GameManager12 : BaseGameManager
 
 	public void SpadeNeedle()
 	{
-		// Disabled until NeedleAnimaEnd runs. Without 針セット, no animation starts and the button
-		// stays off after the hint text shows.
-		spadeButton.GetComponent<Collider2D>().enabled = false;
+		// Disabled until NeedleAnimaEnd runs.
 		if (Session.GetBoolean("針セット"))
 		{
+			spadeButton.GetComponent<Collider2D>().enabled = false;
 			switch (spadeCnt)
 			{
 				case 0:
