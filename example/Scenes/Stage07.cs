@@ -1,6 +1,6 @@
 // Stage07 scene (GameManager07): the dia room's key opens the desk, the desk's knife pops the balloon, the memo
 // falls (its tween's end makes it tappable), and the piano's melody (each key a press and its release) shows the
-// clear item. Play: DiaArrow, TextWindow, DiaKey, UpCloseButton, DiaShelf, ShelfLeft, Box01, Lock, Knife1St7,
+// clear item. Play: DiaArrow, TextWindow, 引き出し鍵St7, UpCloseButton, DiaShelf, ShelfLeft, Box01, Lock, Knife1St7,
 // UpCloseButton, UpCloseButton, UpCloseButton, Box01, St7風船, メモSt7, UpCloseButton, Piano, then "drag KeyRight 0 0",
 // KeyLeft, KeyCenter, KeyLeft, KeyCenter likewise, ClearItemSt7, TextWindow, ClearButton, Next.
 namespace Example.Scenes
