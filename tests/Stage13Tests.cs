@@ -1,0 +1,43 @@
+using Example;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Stage 13 played from its start: the memo punched, the clowns pressed (their check runs on timers), the clear.</summary>
+public class Stage13Tests
+{
+    public Stage13Tests()
+    {
+        GameHost.Boot();
+        GameHost.Load("Stage13");
+    }
+
+    static void Play(params string[] taps)
+    {
+        foreach (string tap in taps)
+        {
+            GameHost.Do(tap);
+            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
+        }
+    }
+
+    [Fact]
+    public void TheMemoPunchedAndTheClownsPressedTwoOneThreeFourClearTheStage()
+    {
+        Play("HeartDoor", "パッチンSt13", "UpCloseButton", "折り紙St13", "Box01", "MemoPaper");
+        Assert.Equal(new[] { "st13_item_memo2" }, GameHost.Items());
+        Play("UpCloseButton", "Poster", "Box01", "PosterFace", "UpCloseButton", "PierrotBox");
+        Assert.True(GameHost.Find("ポスターメモSt13").activeSelf);
+        // A wrong order: the check, after its timers, shows its text and resets the count; the light stays off.
+        Play("Pierrot1St13", "Pierrot2St13", "Pierrot3St13", "Pierrot4St13");
+        Assert.Equal("テンキー入力間違い", GameHost.Text());
+        Assert.False(GameHost.Find("ClearLightSt13").activeSelf);
+        Play("Pierrot2St13", "Pierrot1St13", "Pierrot3St13", "Pierrot4St13", "ClearLightSt13");
+        Assert.Equal("ステージクリア", GameHost.Text());
+        Play("TextWindow");
+        Assert.Equal(1, PlayerPrefs.GetInt("ステージ14_解放", 0));
+        Assert.Equal(1, PlayerPrefs.GetInt("ステージ13_クリア", 0));
+        Play("ClearButton", "Next");
+        Assert.Equal("Stage14", Host.ActiveScene);
+        Assert.Empty(Host.Errors);
+    }
+}
