@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 01 played through the host, and the stage rules every stage rests on: room moves, item boxes, taps that change nothing.</summary>
 public class Stage01Tests
@@ -9,15 +10,6 @@ public class Stage01Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage01");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

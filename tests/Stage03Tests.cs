@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 public class Stage03Tests
 {
@@ -8,15 +9,6 @@ public class Stage03Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage03");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     /// <summary>A needle turned count times: its button, then its animation's end.</summary>

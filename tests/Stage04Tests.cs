@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 public class Stage04Tests
 {
@@ -8,15 +9,6 @@ public class Stage04Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage04");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 public class Stage06Tests
 {
@@ -9,15 +10,6 @@ public class Stage06Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage06");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     static void Key(int key, int times)

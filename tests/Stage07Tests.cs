@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 07 played from its start to its clear: the key opens the desk, the knife the balloon, the memo falls, the melody.</summary>
 public class Stage07Tests
@@ -9,15 +10,6 @@ public class Stage07Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage07");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 08 played from its start to its clear: the bears' colour keypad, the vuvuzela on the statue.</summary>
 public class Stage08Tests
@@ -10,15 +11,6 @@ public class Stage08Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage08");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     static string[] Times(string tap, int n) { return Enumerable.Repeat(tap, n).ToArray(); }

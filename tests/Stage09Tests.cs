@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 09 played from its start to its clear: the trumpet on the painting, the pins' order, the spade key.</summary>
 public class Stage09Tests
@@ -9,15 +10,6 @@ public class Stage09Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage09");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 10 played from its start to its clear: the suit keypad, the bucket mended and filled, the fire; the collection item.</summary>
 public class Stage10Tests
@@ -9,15 +10,6 @@ public class Stage10Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage10");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 11 played from its start to its clear: the shears' two halves combined, the rope cut, the box.</summary>
 public class Stage11Tests
@@ -9,15 +10,6 @@ public class Stage11Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage11");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

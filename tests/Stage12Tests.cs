@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 12 played from its start to its clear: the key, the elephant, the clock's hands fitted, the needles set.</summary>
 public class Stage12Tests
@@ -9,15 +10,6 @@ public class Stage12Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage12");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     static void Set(string hand, int taps)

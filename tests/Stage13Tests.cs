@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 13 played from its start: the memo punched, the clowns pressed (their check runs on timers), the clear.</summary>
 public class Stage13Tests
@@ -9,15 +10,6 @@ public class Stage13Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage13");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 14 played from its start: the two screwdriver parts (one behind the code 5-1-3) joined, the board, the clear.</summary>
 public class Stage14Tests
@@ -9,15 +10,6 @@ public class Stage14Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage14");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 15 played from its start: the card scratched, the dial lock, the collection item, the heart lock, the clear.</summary>
 public class Stage15Tests
@@ -9,15 +10,6 @@ public class Stage15Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage15");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

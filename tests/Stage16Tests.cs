@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 16 played from its start: the dolls from the box set on their hearts, the clear.</summary>
 public class Stage16Tests
@@ -9,15 +10,6 @@ public class Stage16Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage16");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

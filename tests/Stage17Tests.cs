@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 17 played from its start: the flag dials, the guitar pick, the clear.</summary>
 public class Stage17Tests
@@ -9,15 +10,6 @@ public class Stage17Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage17");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

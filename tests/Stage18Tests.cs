@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 18 played from its start: the window's keypad, the knife, the cushion, the clear.</summary>
 public class Stage18Tests
@@ -9,15 +10,6 @@ public class Stage18Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage18");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     static string Label(string name) { return GameHost.Find(name).GetComponent<UILabel>().text; }

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 19 played from its start: the black paint rubbed off, the keypad, the drumstick, the clear.</summary>
 public class Stage19Tests
@@ -9,15 +10,6 @@ public class Stage19Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage19");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

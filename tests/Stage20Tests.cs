@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 20 played through the host: the white door's keypad, then the door, with and without the collections.</summary>
 public class Stage20Tests
@@ -8,15 +9,6 @@ public class Stage20Tests
     public Stage20Tests()
     {
         GameHost.Boot();
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     /// <summary>The keypad code ス-リ-ル (dial indices 4, 7, 2), then the opened door.</summary>

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 21 played through the host: match, hammer halves joined, candles out, the lit painting broken.</summary>
 public class Stage21Tests
@@ -9,15 +10,6 @@ public class Stage21Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage21");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

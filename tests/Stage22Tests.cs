@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 22 played through the host: towel, bath, window, the arrow lock and its drawer's light.</summary>
 public class Stage22Tests
@@ -9,15 +10,6 @@ public class Stage22Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage22");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 23 played through the host: the candle under the bed, then the dolls' heads turned to the clear light.</summary>
 public class Stage23Tests
@@ -9,15 +10,6 @@ public class Stage23Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage23");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

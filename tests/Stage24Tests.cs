@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 24 played through the host: the 1-0-9 lock, tape and ladder, the doll put on the horse.</summary>
 public class Stage24Tests
@@ -9,15 +10,6 @@ public class Stage24Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage24");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     [Fact]

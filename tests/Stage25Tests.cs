@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using Xunit;
+using static Player;
 
 /// <summary>Stage 25 played through the host: the 「きぼう」 lock and the window's key, then the padlock or the goddess's gate.</summary>
 public class Stage25Tests
@@ -9,15 +10,6 @@ public class Stage25Tests
     {
         GameHost.Boot();
         GameHost.Load("Stage25");
-    }
-
-    static void Play(params string[] taps)
-    {
-        foreach (string tap in taps)
-        {
-            GameHost.Do(tap);
-            Assert.True(GameHost.LastNote == "", tap + ": " + GameHost.LastNote);
-        }
     }
 
     /// <summary>The lock's code き-ぼ-う (dial indices 7, 2, 5), then the key behind the window.</summary>
