@@ -111,13 +111,20 @@ public class CameraFade : MonoBehaviour
 
     private IEnumerator IFade(float to, float time)
     {
-        float from = Alpha;
+        return ILerp(Alpha, to, time, a => Alpha = a);
+    }
+
+    /// <summary>
+    /// fromからtoへtime秒かけて値を変える
+    /// </summary>
+    public static IEnumerator ILerp(float from, float to, float time, Action<float> set)
+    {
         for (float t = 0; t < time; t += Time.deltaTime)
         {
-            Alpha = Mathf.Lerp(from, to, t / time);
+            set(Mathf.Lerp(from, to, t / time));
             yield return new WaitForSeconds(0f);
         }
-        Alpha = to;
+        set(to);
     }
     #endregion
 }

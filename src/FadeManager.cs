@@ -36,12 +36,6 @@ public class FadeManager : Singleton<FadeManager>
 
     private IEnumerator IFade(float to, float time)
     {
-        float from = Alpha;
-        for (float t = 0; t < time; t += Time.deltaTime)
-        {
-            Alpha = Mathf.Lerp(from, to, t / time);
-            yield return new WaitForSeconds(0f);
-        }
-        Alpha = to;
+        return CameraFade.ILerp(Alpha, to, time, a => Alpha = a);
     }
 }
