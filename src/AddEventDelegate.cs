@@ -16,7 +16,7 @@ public class AddEventDelegate : MonoBehaviour
     /// </summary>
     public void AddEvent(EventDelegate.Callback callback)
     {
-        EventDelegate.Add(onfinished, callback);
+        EventDelegate.Add(onfinished, new EventDelegate(callback));
     }
 
     /// <summary>

@@ -45,8 +45,6 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
 	void Register()
 	{
 		if (!running.Contains(this)) running.Add(this);
@@ -79,13 +77,13 @@ public abstract class UITweener : MonoBehaviour
 			Sample(mFactor, true);
 			enabled = false;
 
-			// As NGUI: run the delegates from a fresh list, then keep the ones that are not one-shot.
+			// As NGUI: run the delegates from a fresh list (a callback may set new ones), then keep them too.
 			List<EventDelegate> done = onFinished;
 			onFinished = new List<EventDelegate>();
 			EventDelegate.Execute(done);
 			foreach (EventDelegate ed in done)
 			{
-				if (ed != null && !ed.oneShot) EventDelegate.Add(onFinished, ed, ed.oneShot);
+				if (ed != null) EventDelegate.Add(onFinished, ed);
 			}
 		}
 		else Sample(mFactor, false);
@@ -93,8 +91,6 @@ public abstract class UITweener : MonoBehaviour
 
 	public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
 	public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
-	public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-	public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
 
 	/// <summary>Applies the value at factor (0 = from, 1 = to).</summary>
 	public void Sample(float factor, bool isFinished)
@@ -116,14 +112,6 @@ public abstract class UITweener : MonoBehaviour
 			mStarted = false;
 		}
 		Update();
-	}
-
-	/// <summary>Back to the start of the current direction (factor 0 forward, 1 reverse), value applied.</summary>
-	public void ResetToBeginning()
-	{
-		mStarted = false;
-		mFactor = amountPerDelta < 0f ? 1f : 0f;
-		Sample(mFactor, false);
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
