@@ -189,46 +189,24 @@ namespace Example
         /// <summary>The dialogue text shown: the TextWindow's label text, when the window is active ("" otherwise).</summary>
         public static string Text()
         {
-            Component window = Live("TextWindow").FirstOrDefault(c => c.gameObject.activeInHierarchy);
-            if (window == null) return "";
-            if (Get(window, "TextLabel") is string shown) return Get(window, "IsActive") as bool? == true ? shown : "";
-            UILabel label = null;
-            foreach (FieldInfo f in Fields(window.GetType()).Where(f => f.FieldType == typeof(UILabel)))
-            {
-                UILabel l = f.GetValue(window) as UILabel;
-                if (l == null) continue;
-                string n = f.Name.ToLowerInvariant();
-                if (label == null || ((n.Contains("text") || n.Contains("label") || n.Contains("message")) && !n.Contains("name"))) label = l;
-            }
-            if (label == null) label = window.GetComponentsInChildren<UILabel>().FirstOrDefault(l => !l.gameObject.name.ToLowerInvariant().Contains("name"));
-            return label != null && label.gameObject.activeInHierarchy ? label.text ?? "" : "";
+            TextWindow window = Live<TextWindow>();
+            return window != null && window.gameObject.activeInHierarchy && window.IsActive ? window.TextLabel : "";
         }
 
         /// <summary>The open close-up: UpScreenGroup.NowUpScreenName ("" when none or no UpScreenGroup).</summary>
         public static string UpScreen()
         {
-            Component group = Live("UpScreenGroup").FirstOrDefault();
-            return group == null ? "" : (Get(group, "NowUpScreenName") as string ?? "");
+            UpScreenGroup group = Live<UpScreenGroup>();
+            return group == null ? "" : group.NowUpScreenName ?? "";
         }
 
         /// <summary>The items held: ItemManager's filled boxes' ItemName, in slot order; a selected one ends with "*".</summary>
         public static List<string> Items()
         {
-            List<string> names = new List<string>();
-            Component manager = Live("ItemManager").FirstOrDefault();
-            IEnumerable boxes = manager == null ? null : Get(manager, "itembox_list") as IEnumerable;
-            if (boxes == null) return names;
-            foreach (object box in boxes)
-            {
-                if (box == null || box is UnityEngine.Object && (UnityEngine.Object)box == null) continue;
-                if (Get(box, "IsItem") as bool? == false) continue;
-                string name = Get(box, "ItemName") as string;
-                if (string.IsNullOrEmpty(name)) continue;
-                object frame = Get(box, "IsActiveFrame");
-                bool selected = frame is bool ? (bool)frame : frame is GameObject && ((GameObject)frame).activeSelf;
-                names.Add(selected ? name + "*" : name);
-            }
-            return names;
+            ItemManager manager = Live<ItemManager>();
+            List<ItemBox> boxes = manager == null ? null : Get(manager, "itembox_list") as List<ItemBox>;
+            if (boxes == null) return new List<string>();
+            return boxes.Where(box => box != null && box.IsItem).Select(box => box.IsActiveFrame ? box.ItemName + "*" : box.ItemName).ToList();
         }
 
         /// <summary>The active objects a player could tap: an enabled Collider2D or an event trigger (compact names; Parent/Child where names repeat).</summary>
@@ -236,7 +214,7 @@ namespace Example
         {
             StageGroup stage = Singleton<StageGroup>.Instance;
             List<GameObject> tappable = Host.AllObjects.Where(g => g != null && g.activeInHierarchy && Lands(g) && (stage == null || g != stage.ObjColl)
-                && (g.GetComponent<Collider2D>() != null || Components(g).Any(c => HasBase(c.GetType(), "UIEventTrigger")))).ToList();
+                && (g.GetComponent<Collider2D>() != null || g.GetComponent<UIEventTrigger>() != null)).ToList();
             return tappable.Select(g => tappable.Count(o => o.name == g.name) > 1 && g.transform.parent != null
                 ? g.transform.parent.name + "/" + g.name : g.name).ToList();
         }
@@ -312,15 +290,16 @@ namespace Example
             return Host.AllObjects.Where(g => g != null && g.activeInHierarchy).ToList().SelectMany(Components);
         }
 
-        static IEnumerable<Component> Live(string typeName)
+        /// <summary>The scene's component of this type, on an active object or not.</summary>
+        static T Live<T>() where T : Component
         {
-            return Host.AllObjects.Where(g => g != null).ToList().SelectMany(Components).Where(c => HasBase(c.GetType(), typeName));
+            return Host.AllObjects.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
         }
 
         static bool HasBase(Type type, string name)
         {
             for (Type t = type; t != null; t = t.BaseType)
-                if (t.Name == name || t.IsGenericType && t.Name.StartsWith(name + "`")) return true;
+                if (t.Name == name) return true;
             return false;
         }
 
@@ -335,12 +314,6 @@ namespace Example
                     if (m.Name == name && !m.IsGenericMethodDefinition) yield return m;
         }
 
-        static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(Members)) yield return f;
-        }
-
         static object Get(object target, string member)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -353,19 +326,10 @@ namespace Example
             return null;
         }
 
-        /// <summary>A message to every component of the object that has a method of that name taking these arguments (private too, engine components too).</summary>
-        static void Send(GameObject go, string message, params object[] args)
+        /// <summary>A message to the object's scripts that have a method of that name (Unity's SendMessage).</summary>
+        static void Send(GameObject go, string message, object arg = null)
         {
-            if (go == null) return;
-            foreach (Component c in Components(go).ToList())
-                for (Type t = c.GetType(); t != null; t = t.BaseType)
-                {
-                    MethodInfo m = t.GetMethods(Members).FirstOrDefault(x => x.Name == message
-                        && x.GetParameters().Select(p => p.ParameterType).SequenceEqual(args.Select(a => a.GetType())));
-                    if (m == null) continue;
-                    Invoke(c, m, args);
-                    break;
-                }
+            if (go != null) go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>Runs a method as a delegate would; an IEnumerator result is started as a coroutine; a thrown exception is logged (Host.Errors) as Unity does.</summary>

@@ -86,7 +86,8 @@ namespace UnityEngine
                 if (m == null) continue;
                 found = true;
                 var args = m.GetParameters().Length == 0 ? null : new[] { value };
-                Runtime.Call(mb, m, args);
+                // As Unity: a receiver that is a coroutine is started as one.
+                if (Runtime.Call(mb, m, args) is IEnumerator routine && activeInHierarchy) Runtime.StartCoroutine(mb, routine, null);
             }
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
