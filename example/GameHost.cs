@@ -378,7 +378,7 @@ namespace Example
             {
                 GameObject go = Find(s);
                 if (go == null) return false;
-                value = type == typeof(GameObject) ? (object)go : type == typeof(Transform) ? go.transform : SceneBuilder.Component(go, type);
+                value = type == typeof(GameObject) ? (object)go : go.GetComponent(type);
                 return value != null;
             }
             return false;

@@ -132,7 +132,7 @@ namespace Example.Scenes
             b.Add<BackGroundEffect>("GameManager/BackGroundEffect");
             foreach (KeyValuePair<Type, string> room in RoomTags)
             {
-                BaseBgMethod bg = (BaseBgMethod)SceneBuilder.Component(b.Obj("GameManager/CommonMethod", typeof(CommonMethod), room.Key), room.Key);
+                BaseBgMethod bg = (BaseBgMethod)b.Obj("GameManager/CommonMethod", typeof(CommonMethod), room.Key).GetComponent(room.Key);
                 b.Set(bg, "eventtags", room.Value.Split(' ').Select(tag => new BaseBgMethod.Options(tag)).ToList());
             }
 
@@ -297,7 +297,7 @@ namespace Example.Scenes
                         break;
                     default:
                         Type type = TypeOf(key, entry);
-                        Component c = SceneBuilder.Component(b.Obj(path, type), type);
+                        Component c = b.Obj(path, type).GetComponent(type);
                         UITweener tweener = c as UITweener;
                         if (tweener != null) tweener.enabled = false;
                         if (c is TweenAlpha && go.GetComponent<UIRect>() == null && go.GetComponent<SpriteRenderer>() == null)
