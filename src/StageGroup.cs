@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -141,11 +142,7 @@ public class StageGroup : Singleton<StageGroup>
     /// </summary>
     public void LeftMove()
     {
-        if (!IsSideMove || IsObjColl) return;
-        if (BaseGameManager.Instance.OnLeftMove()) return;
-        List<StageEventGroup> room = RoomGroups();
-        int index = room.IndexOf(nowgroup);
-        Move(room[(index + room.Count - 1) % room.Count]);
+        SideMove(-1, BaseGameManager.Instance.OnLeftMove);
     }
 
     /// <summary>
@@ -153,11 +150,7 @@ public class StageGroup : Singleton<StageGroup>
     /// </summary>
     public void RightMove()
     {
-        if (!IsSideMove || IsObjColl) return;
-        if (BaseGameManager.Instance.OnRightMove()) return;
-        List<StageEventGroup> room = RoomGroups();
-        int index = room.IndexOf(nowgroup);
-        Move(room[(index + 1) % room.Count]);
+        SideMove(1, BaseGameManager.Instance.OnRightMove);
     }
 
     /// <summary>
@@ -176,6 +169,17 @@ public class StageGroup : Singleton<StageGroup>
     private List<StageEventGroup> RoomGroups()
     {
         return grouplist.Where(group => group.Location == nowgroup.Location).ToList();
+    }
+
+    /// <summary>
+    /// 同じ部屋の隣のグループへ（端からは反対の端へ）。マネージャーが処理したら動かない
+    /// </summary>
+    private void SideMove(int step, Func<bool> handled)
+    {
+        if (!IsSideMove || IsObjColl || handled()) return;
+        List<StageEventGroup> room = RoomGroups();
+        int index = room.IndexOf(nowgroup);
+        Move(room[(index + room.Count + step) % room.Count]);
     }
 
     private void Move(StageEventGroup group)
