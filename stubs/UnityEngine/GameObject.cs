@@ -86,8 +86,7 @@ namespace UnityEngine
                 if (m == null) continue;
                 found = true;
                 var args = m.GetParameters().Length == 0 ? null : new[] { value };
-                // As Unity: a receiver that is a coroutine is started as one.
-                if (Runtime.Call(mb, m, args) is IEnumerator routine && activeInHierarchy) Runtime.StartCoroutine(mb, routine, null);
+                Runtime.Run(mb, m, args);
             }
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");

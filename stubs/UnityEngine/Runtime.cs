@@ -131,8 +131,13 @@ namespace UnityEngine
         internal static object Message(MonoBehaviour mb, string name, params object[] args)
         {
             var m = FindMethod(mb.GetType(), name, args.Length);
-            if (m == null) return null;
-            var result = Call(mb, m, args.Length == 0 ? null : args);
+            return m == null ? null : Run(mb, m, args.Length == 0 ? null : args);
+        }
+
+        /// <summary>Calls a script's method as a message; a coroutine is started as one, as Unity does.</summary>
+        internal static object Run(MonoBehaviour mb, MethodInfo m, object[] args)
+        {
+            var result = Call(mb, m, args);
             if (result is IEnumerator e && mb.go.activeInHierarchy) StartCoroutine(mb, e, null);
             return result;
         }
