@@ -44,15 +44,17 @@ namespace Example
             }
             Host.Reset();
             Session.AllDelete();
+            AdManager.IsExclusion = false;
             Host.Quiet = quiet;
             logMark = 0;
             LastNote = "";
         }
 
-        /// <summary>Loads a scene now (Host.LoadSceneNow) and runs frames until it settles.</summary>
+        /// <summary>Loads a scene now (Host.LoadSceneNow) and runs frames until it settles. The first load also creates the ad stand-in, kept across loads by DontDestroyObj as the game's ad object is.</summary>
         public static void Load(string scene)
         {
             Host.LoadSceneNow(scene);
+            if (Singleton<AdManager>.Instance == null) new GameObject("AdManager", typeof(AdManager), typeof(DontDestroyObj));
             Host.Settle();
         }
 
@@ -62,7 +64,8 @@ namespace Example
 
         /// <summary>
         /// Runs one typed command and settles; returns the state line. Commands:
-        /// "&lt;object&gt; &lt;method&gt; [arguments]", "&lt;object&gt;" (= OnClick), "drag &lt;object&gt; &lt;dx&gt; &lt;dy&gt;", "wait &lt;seconds&gt;".
+        /// "&lt;object&gt; &lt;method&gt; [arguments]", "&lt;object&gt;" (= OnClick), "drag &lt;object&gt; &lt;dx&gt; &lt;dy&gt;", "wait &lt;seconds&gt;",
+        /// "pause", "resume" (OnApplicationPause), "shake" (one swing of Input.acceleration.x).
         /// A bad command (unknown object, method or argument) throws ArgumentException; a tap that does not
         /// land (object inactive, collider off) is not an error: LastNote says why.
         /// </summary>
@@ -76,6 +79,14 @@ namespace Example
                 case "wait":
                     if (words.Count != 2) throw new ArgumentException("usage: wait <seconds>");
                     Host.Advance(ParseFloat(words[1]));
+                    break;
+                case "pause":
+                case "resume":
+                    Host.Pause(words[0] == "pause");
+                    break;
+                case "shake":
+                    // One swing as the stages' Update reads Input.acceleration.x: past -0.5, then past +0.5, then still.
+                    foreach (float x in new[] { -1f, 1f, 0f }) { Host.Acceleration = new Vector3(x, 0f, 0f); Host.Step(1); }
                     break;
                 case "drag":
                     if (words.Count != 4) throw new ArgumentException("usage: drag <object> <dx> <dy>");

@@ -19,6 +19,8 @@ namespace Example
                                  item box's or background's OnTap), else ""<object> OnClick""
   drag <object> <dx> <dy>        press, drag by dx,dy pixels, release (OnMouseDown/OnMouseDrag/OnMouseUp)
   wait <seconds>                 let game time pass
+  pause, resume                  the app goes to the background / comes back (OnApplicationPause)
+  shake                          one swing of the phone (Input.acceleration.x past -0.5, then past +0.5)
   objects                        the active objects a player could tap
   help                           this text
   quit                           leave

@@ -24,7 +24,9 @@ public class Stage01Tests
         Assert.Equal(1, PlayerPrefs.GetInt("ステージ2_解放", 0));
         Assert.Equal(1, PlayerPrefs.GetInt("ステージ1_クリア", 0));
         Assert.Equal("1", GameHost.Find("Number").GetComponent<UILabel>().text);
-        Play("ClearButton", "Next");
+        Play("ClearButton", "MoreApp");
+        Assert.Contains("AdManager: no ads (MoreAppShow)", GameHost.NewLog());
+        Play("Next");
         Assert.Equal("Stage02", Host.ActiveScene);
         Assert.Empty(Host.Errors);
     }
@@ -63,6 +65,15 @@ public class Stage01Tests
         Assert.Equal("UpHeartUnderBed", GameHost.UpScreen());
         Assert.Equal(new[] { "st_item_a", "st_item_b" }, GameHost.Items());
         Assert.False(Session.GetBoolean("st_item_b"));
+    }
+
+    [Fact]
+    public void AResumeAfterAPauseAsksForTheFullScreenAdOnceAndNotAfterAReport()
+    {
+        Play("TutorialStart", "TutorialPage", "resume", "pause", "resume", "resume");
+        Assert.Single(GameHost.NewLog(), "AdManager: no ads (FullScreenAdShow)");
+        Play("HeartDoor", "TextWindow", "Sofa", "ClearItem", "TextWindow", "ClearButton", "Report", "pause", "resume");
+        Assert.Contains("AdManager: no ads (FullScreenAdShow skipped once (IsExclusion))", GameHost.NewLog());
     }
 
     [Fact]

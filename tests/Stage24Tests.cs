@@ -32,4 +32,16 @@ public class Stage24Tests
         Assert.Equal("Stage25", Host.ActiveScene);
         Assert.Empty(Host.Errors);
     }
+
+    [Fact]
+    public void ShakingTurnsTheClockHandsAndTheThirdSwingLetsThemStay()
+    {
+        Play("Clock", "TextWindow", "shake", "shake");
+        Assert.Equal(120f, GameHost.Find("WatchHeartNeedleSt24Rotation").transform.localEulerAngles.z, 1);
+        Assert.False(Session.GetBoolean("時計動きおｋ"));
+        Play("shake");
+        Assert.Equal(60f, GameHost.Find("WatchHeartNeedleSt24Rotation").transform.localEulerAngles.z, 1);
+        Assert.Equal(90f, GameHost.Find("WatchDiaNeedleSt24Rotation").transform.localEulerAngles.z, 1);
+        Assert.True(Session.GetBoolean("時計動きおｋ"));
+    }
 }

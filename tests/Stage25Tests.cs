@@ -24,6 +24,16 @@ public class Stage25Tests
     }
 
     [Fact]
+    public void SwingsCountAnywhereButTheMemoFallsOnlyInTheFifthView()
+    {
+        Play("shake", "shake", "shake");
+        Assert.False(GameHost.Find("トゥルーメモSt25").activeSelf);
+        Play("LeftArrow", "shake");
+        Assert.Equal("ジョーカー部屋のジョーカー5", Singleton<StageGroup>.Instance.Location);
+        Assert.True(GameHost.Find("トゥルーメモSt25").activeSelf);
+    }
+
+    [Fact]
     public void TheWindowIsChainedUntilTheCodeAndItsKeyOpensThePadlockToEnding02()
     {
         Play("JokerWindow");
