@@ -147,24 +147,26 @@ namespace Example
         /// A press on the object, a drag by (dx, dy) pixels over DragSteps frames, and a release: Unity's
         /// OnMouseDown/OnMouseDrag/OnMouseUp and NGUI's OnPress(true)/OnDrag(delta)/OnDragEnd/OnPress(false)
         /// on the object's components (Input.mousePosition follows). Returns whether it landed. Does not settle.
+        /// An NGUI object (a UIEventTrigger, as in Click) gets no OnMouse*: NGUI's UICamera clears its camera's event mask.
         /// </summary>
         public static bool Drag(string obj, float dx, float dy)
         {
             LastNote = "";
             GameObject go = FindOrThrow(obj);
             if (!Lands(go)) return false;
+            bool mouse = go.GetComponent<UIEventTrigger>() == null;
             Host.MousePosition = new Vector3(0f, 0f, 0f);
-            Send(go, "OnMouseDown");
+            if (mouse) Send(go, "OnMouseDown");
             Send(go, "OnPress", true);
             for (int i = 1; i <= DragSteps; i++)
             {
                 Host.Step(1);
                 if (go == null || !go.activeInHierarchy) return true;
                 Host.MousePosition = new Vector3(dx * i / DragSteps, dy * i / DragSteps, 0f);
-                Send(go, "OnMouseDrag");
+                if (mouse) Send(go, "OnMouseDrag");
                 Send(go, "OnDrag", new Vector2(dx / DragSteps, dy / DragSteps));
             }
-            Send(go, "OnMouseUp");
+            if (mouse) Send(go, "OnMouseUp");
             Send(go, "OnDragEnd");
             Send(go, "OnPress", false);
             return true;

@@ -16,7 +16,11 @@ public class Stage19Tests
     public void ThePaintRubbedOffShowsDrumWhichOpensTheDrawerToTheStickThatClearsTheStage()
     {
         Play("TextWindow", "ClubArrow", "CushionRight", "ペンケースSt19", "PenCaseLid", "PencilSt19", "UpCloseButton",
-            "BackArrow", "HeartDoor", "HeartNote", "Box01", "drag BlackPaintSt19 1000 0");
+            "BackArrow", "HeartDoor", "HeartNote", "drag BlackPaintSt19 1000 0");
+        // Rubbed with the pencil held but not selected: the paint stays.
+        Assert.True(GameHost.Find("ノート黒St19").activeSelf);
+        Assert.Single(GameHost.Items());
+        Play("Box01", "drag BlackPaintSt19 1000 0");
         Assert.Equal("消したあと", GameHost.Text());
         Assert.False(GameHost.Find("ノート黒St19").activeSelf);
         Assert.Empty(GameHost.Items());

@@ -1,5 +1,5 @@
 // Stage19 scene (GameManager19): the pencil case behind the club room's right cushion, the pencil in it, the black
-// paint on the heart room's note rubbed off (a drag: SwipePencil sends PencilAfter), the code どらむ on the diamond
+// paint on the heart room's note rubbed off with the pencil selected (pentap, PenDrag), the code どらむ on the diamond
 // room's cabinet drawer, the drumstick in it, the drum and the light. Play: TextWindow, ClubArrow, CushionRight,
 // ペンケースSt19, PenCaseLid, PencilSt19, UpCloseButton, BackArrow, HeartDoor, HeartNote, Box01,
 // drag BlackPaintSt19 1000 0, UpCloseButton, BackArrow, DiaArrow, DiaShelf, DeskShelfSt19, TenkeyLock, Key1 x4,
@@ -22,8 +22,8 @@ namespace Example.Scenes
             StageSkeleton.Room(b, "ダイヤ1", "DiaShelf click=TapDiaShelfSt19");
             StageSkeleton.Up(b, "PenCaseCloseSt19", "PenCaseLid click=TapPencilCaseOpen");
             StageSkeleton.Up(b, "PenCaseOpenSt19", "PencilSt19 click=TapPencil");
-            StageSkeleton.Up(b, "HeartNoteCloseSt19", "BlackPaintSt19 tap SwipePencil SpriteRenderer");
-            b.Set(b.Add<SwipePencil>("UpHeartNoteCloseSt19/BlackPaintSt19"), "manager", gm);
+            StageSkeleton.Up(b, "HeartNoteCloseSt19", "BlackPaintSt19 SwipePencil UI2DSprite press=pentap");
+            b.Add<UIEventTrigger>("UpHeartNoteCloseSt19/BlackPaintSt19").onDrag.Add(new EventDelegate(gm, "PenDrag"));
             StageSkeleton.Up(b, "DiaShelfSt19", "DeskShelfSt19 click=DiaShelf");
             StageSkeleton.Up(b, "DiaShelfLeftCloseSt19", "TenkeyLock click=Tenkey", "DiaShelfLeftOpenSt19 off",
                 "DiaShelfLeftOpenSt19/StickSt19 click=TapDrumStick");
