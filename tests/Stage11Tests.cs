@@ -31,4 +31,15 @@ public class Stage11Tests
         Assert.Equal(1, PlayerPrefs.GetInt("ステージ11_クリア", 0));
         Assert.Empty(Host.Errors);
     }
+
+    [Fact]
+    public void TheClubShelfsDrawerOpensWithItsTextTheFirstTimeAndClosesOnTheNextTap()
+    {
+        Play("ClubArrow", "ClubShelfLeft", "ClubShelfTopLeft");
+        Assert.Equal("机", GameHost.Text());
+        Assert.True(GameHost.Find("ClubShelfOpenTopLeft").activeSelf);
+        Play("TextWindow", "ClubShelfTopLeft");
+        Assert.False(GameHost.Find("ClubShelfOpenTopLeft").activeSelf);
+        Assert.Empty(Host.Errors);
+    }
 }

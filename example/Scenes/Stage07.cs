@@ -13,7 +13,7 @@ namespace Example.Scenes
             StageSkeleton.Room(b, "白い扉", "DiaArrow click=DiaMove", "HeartArrow click=HeartRoomMove", "ハート光");
             StageSkeleton.Room(b, "ダイヤ1", "DiaShelf click=TapDiaShelfSt7", "Piano click=TapPiano",
                 "引き出し鍵St7 click=TapDiaKey", "St7風船 click=TapBalloon", "メモSt7 off tap TweenPosition end=MemoTweenEnd click=TapMemo");
-            StageSkeleton.Up(b, "DiaShelfSt7", "ShelfLeft click=TapDiaShelfLeft");
+            StageSkeleton.Up(b, "DiaShelfSt7", "ShelfLeft click=TapDiaShelfLeft", "ShelfRight click=DiaShelfRight");
             StageSkeleton.Up(b, "DiaShelfCloseSt7", "Lock click=TapUpDiaShelf", "DiaShelfOpenSt7", "DiaShelfOpenSt7/Knife1St7 click=TapKnife");
             StageSkeleton.Up(b, "DiaPianoSt7", "KeyboardLeftPush off", "KeyboardCenterPush off", "KeyboardRightPush off",
                 "KeyLeft press=TapKeyboardLeft release=ReleaseKeyboardLeft", "KeyCenter press=TapKeyboardCenter release=ReleaseKeyboardCenter",

@@ -14,7 +14,7 @@ namespace Example.Scenes
             StageSkeleton.Room(b, "ハート1", "GreenBear click=TapGreenBear");
             StageSkeleton.Room(b, "ダイヤ1", "DiaShelf click=TapDiaShelfSt8", "Statue click=TapDiaStatueLeft",
                 "石像左ブブセラ off", "クリアアイテムSt8 off TweenAlpha click=TapClearLight");
-            StageSkeleton.Up(b, "DiaShelfSt8", "ShelfLeft click=TapDiaShelfLeft");
+            StageSkeleton.Up(b, "DiaShelfSt8", "ShelfLeft click=TapDiaShelfLeft", "ShelfRight click=DiaShelfRight");
             StageSkeleton.Up(b, "DiaShelfCloseSt8", "Tenkey click=TapTebkey", "DiaShelfOpenSt8 off", "DiaShelfOpenSt8/VuvuzelaSt8 click=TapVuvuzela");
             StageSkeleton.Up(b, "BearTenkeySt8", "TenkeyBearMaxSt8 UI2DSprite click=TapBigBearButton",
                 "TenkeyBearMidSt8 UI2DSprite click=TapMidBearButton", "TenkeyBearMinSt8 UI2DSprite click=TapMinBearButton", "OkButton click=TenkeyCheck");

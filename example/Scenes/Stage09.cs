@@ -14,7 +14,7 @@ namespace Example.Scenes
             StageSkeleton.Room(b, "白い扉", "DiaArrow click=DiaMove", "ダイヤ光", "SpadeGate click=TapSpadeGate",
                 "スペードロックチェーン TweenAlpha", "スペードロックキー TweenAlpha");
             StageSkeleton.Room(b, "ダイヤ1", "トランペット右 click=TapTrumpet", "DiaArt click=TapDiaArt", "トランペット絵画St9 off",
-                "DiaShelf click=TapDiaShelfSt9");
+                "DiaShelf click=TapDiaShelfSt9", "DeskShelfRight click=DiaShelfRight");
             StageSkeleton.Room(b, "クローバー1", "CushionLeft click=TapCussion", "St9メモ右 click=TapMemoRight");
             StageSkeleton.Up(b, "TrumpetLineArtSt9", "LineArt click=TapLineArt");
             StageSkeleton.Up(b, "TrumpetArtSt9", "TrumpetArt click=TapTrumpetArt");

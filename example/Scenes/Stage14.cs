@@ -20,6 +20,7 @@ namespace Example.Scenes
                 "象の像右 SpriteRenderer tap click=TapElephantRight");
             StageSkeleton.Up(b, "ClubShelfRightSt14", "TenkeyPanel click=TapTenkey", "ClubShelfOpenTopRightSt14 off",
                 "ClubShelfOpenUnderRightSt14 off", "ClubShelfOpenUnderRightSt14/DriverUnderSt14 click=TapDriverUnder");
+            StageSkeleton.Up(b, "ClubShelfRightSt14", "TopDrawer click=TapShelfRightTop", "UnderDrawer click=TapSheldRightUnder");
             StageSkeleton.Up(b, "TenkeySt14", "Tenkey1Label UILabel", "Tenkey2Label UILabel", "Tenkey3Label UILabel",
                 "Button1 click=TapButton1", "Button2 click=TapButton2", "Button3 click=TapButton3", "OkButton click=TapOkButton");
             StageSkeleton.Up(b, "SpadeWallSt14", "CurtainSt14 TweenScale", "CurtainLeverSt14 TweenPosition click=TapUpCurtainRope");

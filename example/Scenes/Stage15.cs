@@ -21,7 +21,8 @@ namespace Example.Scenes
                 "象の像右 SpriteRenderer tap click=TapElephantRight");
             StageSkeleton.Room(b, "ハート1", "ハートキーSt15 tap click=TapHeartRock", "HeartWindow click=TapHeartWindow");
             StageSkeleton.Up(b, "ClubShelfRightSt15", "RightTopDrawer click=TapShelfRightTop", "ClubShelfOpenTopRightSt15 off",
-                "ClubShelfOpenTopRightSt15/MemoSt15 click=TapScratchSeat", "ClubShelfOpenUnderRightSt15 off");
+                "ClubShelfOpenTopRightSt15/MemoSt15 click=TapScratchSeat", "ClubShelfOpenUnderRightSt15 off",
+                "RightUnderDrawer click=TapSheldRightUnder");
             // The card's close-up: its silver is scratched with the coin selected.
             StageSkeleton.Up(b, "ItemScratchCardSt15", "ItemScratchSilverSt15 click=TapCoinScratch");
             StageSkeleton.Up(b, "DiaShelfLeftCloseSt15", "TenkeyLock click=TapTenKey", "DiaShelfLeftOpenSt15 off",

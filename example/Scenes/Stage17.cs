@@ -20,8 +20,8 @@ namespace Example.Scenes
             StageSkeleton.Up(b, "GrcSt17", "GrcFace click=TapUpGrc");
             StageSkeleton.Up(b, "AusSt17", "AusFace click=TapUpAus");
             StageSkeleton.Up(b, "WhiteSt17", "WhiteFace click=TapUpWhite");
-            StageSkeleton.Up(b, "DiaShelfSt17", "DeskShelfSt17 click=TapDiaShelfLeftSt17");
-            StageSkeleton.Up(b, "DiaShelfLeftCloseSt17", "TenkeyLock click=TapTenkey", "DiaShelfLeftOpenSt17 off",
+            StageSkeleton.Up(b, "DiaShelfSt17", "DeskShelfSt17 click=TapDiaShelfLeftSt17", "ShelfRight click=DiaShelfRight");
+            StageSkeleton.Up(b, "DiaShelfLeftCloseSt17", "TenkeyLock click=TapTenkey", "Drawer click=TapDiaShelfLeft", "DiaShelfLeftOpenSt17 off",
                 "DiaShelfLeftOpenSt17/PickSt17 click=TapGuitarPick");
             // Each dial shows one face (Btn1 Phl, Btn2 Cze, Btn3 Jpn, Btn4 Ecu); a tap turns it to the next.
             StageSkeleton.Up(b, "TenkeySt17", "Dial1 click=TapTenkey1", "Dial1/Tenkey1Btn1", "Dial1/Tenkey1Btn2 off",

@@ -24,8 +24,8 @@ namespace Example.Scenes
             StageSkeleton.Up(b, "PenCaseOpenSt19", "PencilSt19 click=TapPencil");
             StageSkeleton.Up(b, "HeartNoteCloseSt19", "BlackPaintSt19 SwipePencil UI2DSprite press=pentap");
             b.Add<UIEventTrigger>("UpHeartNoteCloseSt19/BlackPaintSt19").onDrag.Add(new EventDelegate(gm, "PenDrag"));
-            StageSkeleton.Up(b, "DiaShelfSt19", "DeskShelfSt19 click=DiaShelf");
-            StageSkeleton.Up(b, "DiaShelfLeftCloseSt19", "TenkeyLock click=Tenkey", "DiaShelfLeftOpenSt19 off",
+            StageSkeleton.Up(b, "DiaShelfSt19", "DeskShelfSt19 click=DiaShelf", "ShelfRight click=DiaShelfRight");
+            StageSkeleton.Up(b, "DiaShelfLeftCloseSt19", "TenkeyLock click=Tenkey", "Drawer click=TapDiaShelfLeft", "DiaShelfLeftOpenSt19 off",
                 "DiaShelfLeftOpenSt19/StickSt19 click=TapDrumStick");
             StageSkeleton.Up(b, "TenkeySt19", "Tenkey1Label UILabel", "Tenkey2Label UILabel", "Tenkey3Label UILabel",
                 "Key1 click=Tap1Key", "Key2 click=Tap2Key", "Key3 click=Tap3Key", "OkKey click=TapOkKey");

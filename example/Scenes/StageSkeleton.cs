@@ -46,6 +46,8 @@
 //                onRelease, as the close-up's event list wires them; "drag <object> 0 0" presses and releases)
 //   hide         a tap also hides the object (the scene's ObjInActive wiring; not inside close-ups)
 // Every close-up entry also gets a UIEventTrigger (UpScreenGroup.GetUpObject finds objects by it).
+// The club room's shelves and the diamond room's desk tap the stage's own methods of the same names (TapShelfLeft,
+// TapShelfLeftTop, ..., TapDiaSheldRightUnder) where the stage declares one and wires it to nothing itself (StageShelves).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,6 +120,21 @@ namespace Example.Scenes
             new[] { "JokerShelfRight", "JokerShelfRightTopOpen off", "JokerShelfRightUnderOpen off" },
         };
 
+        /// <summary>
+        /// The club room's shelves and the diamond room's desk (room view or close-up, entries): each is wired once the
+        /// scene is built, to the stage's method of that name if the stage declares one and wires it to nothing itself.
+        /// </summary>
+        static readonly string[][] StageShelves = {
+            new[] { "クローバー1", "ClubShelfLeft click=TapShelfLeft", "ClubShelfRight click=TapShelfRight" },
+            new[] { "ClubShelfLeft", "ClubShelfTopLeft click=TapShelfLeftTop", "ClubShelfUnderLeft click=TapShelfLeftUnder" },
+            new[] { "ClubShelfRight", "ClubShelfTopRight click=TapShelfRightTop", "ClubShelfUnderRight click=TapSheldRightUnder" },
+            new[] { "DiaShelfLeft", "DiaShelfLeftDrawer click=TapDiaShelfLeft" },
+            new[] { "DiaShelfRight", "DiaShelfRightTop click=TapDiaShelfRightTop", "DiaShelfRightUnder click=TapDiaSheldRightUnder" },
+        };
+
+        /// <summary>The methods the scene's entries wire to a tap (click=M).</summary>
+        static readonly HashSet<string> clicked = new HashSet<string>();
+
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         #region skeleton
@@ -126,6 +143,7 @@ namespace Example.Scenes
         public static T Build<T>(SceneBuilder b) where T : BaseGameManager
         {
             T manager = b.Add<T>("GameManager");
+            clicked.Clear();
             b.Obj("GameManager/BackGround", typeof(BoxCollider2D));
             b.Set(b.Add<InputEventTrigger>("GameManager/BackGround"), "tapeffect", b.Off("GameManager/BackGround/TapEffect", typeof(ParticleSystem)));
             b.Add<StageFade>("GameManager/StageFade");
@@ -152,6 +170,11 @@ namespace Example.Scenes
             b.Obj("UpScreenGroup/UpScreenBg", typeof(UI2DSprite)).tag = "UpScreenBg";
             Wire(b, "UpScreenGroup/UpScreenBg/UpCloseButton", new EventDelegate(up, "OnUpScreenClose"));
             foreach (string[] screen in CommonScreens) Up(b, screen[0], screen.Skip(1).ToArray());
+            b.Later(() => {
+                foreach (string[] shelf in StageShelves)
+                    foreach (string entry in shelf.Skip(1).Where(e => HasMethod(typeof(T), e.Split('=')[1]) && !clicked.Contains(e.Split('=')[1])))
+                        if (shelf[0] == "クローバー1") Room(b, shelf[0], entry); else Up(b, shelf[0], entry);
+            });
 
             // UI: the toolbar and its arrows, the item boxes.
             b.Add<UIManager>("UI");
@@ -289,7 +312,7 @@ namespace Example.Scenes
                         if (place == Place.Up) throw new ArgumentException(entry + ": 'hide' does not work inside a close-up");
                         (clicks = clicks ?? Clicks(b, path, place)).Add(new EventDelegate(() => go.SetActive(false)));
                         break;
-                    case "click": (clicks = clicks ?? Clicks(b, path, place)).Add(Call(b, manager, value, entry)); break;
+                    case "click": clicked.Add(value); (clicks = clicks ?? Clicks(b, path, place)).Add(Call(b, manager, value, entry)); break;
                     case "press": b.Obj(path, typeof(BoxCollider2D)); b.Add<UIEventTrigger>(path).onPress.Add(Call(b, manager, value, entry)); break;
                     case "release": b.Obj(path, typeof(BoxCollider2D)); b.Add<UIEventTrigger>(path).onRelease.Add(Call(b, manager, value, entry)); break;
                     case "end":
