@@ -18,8 +18,8 @@ public class Stage15Tests
         Play("ClubDoor", "ClubShelfRight", "RightTopDrawer", "MemoSt15", "UpCloseButton", "BackArrow", "SpadeArrow",
             "キャノン", "コインSt15", "UpCloseButton", "Box01", "Box01", "Box02", "ItemScratchSilverSt15");
         Assert.Equal(new[] { "st15_item_scratchcard2" }, GameHost.Items());
-        Play("UpCloseButton", "BackArrow", "DiaArrow", "DeskShelfLeft", "TenkeyLock", "Key1", "Key1", "Key2",
-            "Key3", "OkButton", "HeartKeySt15", "UpCloseButton", "DeskShelfRight", "CollectionSt15", "UpCloseButton");
+        Play("UpCloseButton", "BackArrow", "DiaArrow", "DiaShelf", "DeskShelfLeft", "TenkeyLock", "Key1", "Key1", "Key2",
+            "Key3", "OkButton", "HeartKeySt15", "UpCloseButton", "DiaShelf", "DeskShelfRight", "CollectionSt15", "UpCloseButton");
         Assert.Equal(1, PlayerPrefs.GetInt("コレクション_15", 0));
         Assert.False(GameHost.Find("CollectionSt15").activeSelf);
         // The lock tapped with no key selected: its text, the lock stays.
