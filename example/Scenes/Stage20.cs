@@ -25,7 +25,7 @@ namespace Example.Scenes
             StageSkeleton.Up(b, "HeartWindowOpenSt20", "BallSt20 click=TapBall");
             StageSkeleton.Up(b, "TenkeySt20", "Tenkey1Label UILabel click=TapTenkey1", "Tenkey2Label UILabel click=TapTenkey2",
                 "Tenkey3Label UILabel click=TapTenkey3", "OkKey click=TapOkKey");
-            StageSkeleton.Up(b, "DiaShelfSt20", "DiaShelfRightSt20 click=TapDiaRightShelf");
+            StageSkeleton.Up(b, "DiaShelfSt20", "DiaShelfRightSt20 click=TapDiaRightShelf", "DiaShelfLeftSt20 click=DiaShelfLeft");
             StageSkeleton.Up(b, "DiaShelfRightSt20", "DiaShelfRightTop click=TapDiaShelfRightTop", "DiaShelfRightTopOpenSt20 off",
                 "DiaShelfRightUnder click=TapDiaSheldRightUnder", "DiaShelfRightUnderOpenSt20 off");
             StageSkeleton.Up(b, "ClubShelfLeft", "ClubShelfTopLeft click=TapShelfLeftTop", "ClubShelfUnderLeft click=TapShelfLeftUnder");
