@@ -1,4 +1,4 @@
-// The common stage skeleton: what every StageNN scene holds around its own objects (DESIGN.md, "The start").
+// The common stage skeleton: what every StageNN scene holds around its own objects.
 //
 //   GameManager            the stage manager (GameManagerNN) and its children: BackGround (InputEventTrigger, the
 //     BackGround/TapEffect   background tap: "BackGround"), StageFade, BackGroundEffect, Variable (the club room
@@ -17,7 +17,7 @@
 //   StageClear             Clear (ClearBg, ClearButton "ClearButton" = OnClear, Number labels, Notice, Joint with the
 //                          buttons Next, Retry, Home, Select, Report, Review, MoreApp, Comic), BgColl
 //
-// A StageNN builder (see /work/notes/SKELETON.md):
+// A StageNN builder:
 //
 //   public static class Stage02Scene {
 //       public static void Build(SceneBuilder b) {
@@ -193,7 +193,7 @@ namespace Example.Scenes
                 b.Set(itembox, "frame", b.Obj(box + "/Frame"));
             }
 
-            // The text window (MACHINERY.md): a tap on the window is OnTextWindowTap.
+            // The text window: a tap on the window is OnTextWindowTap.
             TextWindow window = b.Add<TextWindow>("TextWindow");
             b.Set(window, "tapcollider", Wire(b, "TextWindow", new EventDelegate(window, "OnTextWindowTap")));
             b.Set(window, "textsend.textwindow", "TextWindow/Window");
