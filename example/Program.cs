@@ -17,7 +17,7 @@ namespace Example
                                  (e.g. ""Start OnStart"", ""TitleManager OnSelect"", ""Stage03 OnScene"")
   <object>                       a plain tap as the scene wires it (a button's onClick, a stage object's,
                                  item box's or background's OnTap), else ""<object> OnClick""
-  drag <object> <dx> <dy>        press, drag by dx,dy pixels, release (OnMouseDown/OnMouseDrag/OnMouseUp)
+  drag <object> <dx> <dy>        press, drag by dx,dy pixels, release (OnPress/OnDrag; OnMouse* unless a UIEventTrigger)
   wait <seconds>                 let game time pass
   pause, resume                  the app goes to the background / comes back (OnApplicationPause)
   shake                          one swing of the phone (Input.acceleration.x past -0.5, then past +0.5)
