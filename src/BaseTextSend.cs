@@ -44,6 +44,8 @@ public class BaseTextSend {
             yield break;
         }
         cache_text = textdata;
+        // A skip left over from an earlier text (none was typing) does not stop this one.
+        IsSendStop = false;
         // show_interval delay runs even when send is false.
         if (!textwindow.activeSelf) {
             textwindow.SetActive(true);

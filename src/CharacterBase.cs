@@ -115,8 +115,12 @@ public class CharacterBase : MonoBehaviour
 			character.MakePixelPerfect();
 		}
 
-		// "無(...)" plates stop here, leaving the name plate unchanged.
-		if(plate.Contains("無(")) return;
+		// "無(...)" plates hide the name plate, as a blank plate does.
+		if(plate.Contains("無("))
+		{
+			nameplate.Init();
+			return;
+		}
 		// Hidden speakers show only "？？？" on the plate, not the name inside the brackets.
 		if(plate.Contains("？？？(")) plate = "？？？";
 		nameplate.IsActive = true;

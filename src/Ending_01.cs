@@ -48,13 +48,15 @@ public class Ending_01 : MonoBehaviour
 
 	/// <summary>
 	/// Types str one character every 0.01 s, so 20 characters take about 0.2 s. The target label
-	/// depends on counter; when counter is 2 nothing is written.
+	/// depends on counter and j as they are when typing starts; when counter is 2 nothing is
+	/// written.
 	/// </summary>
 	IEnumerator ShowText(string str)
 	{
 		char[] _char = str.ToCharArray();
 
 		string hyouzi = string.Empty;
+		int counter = this.counter, j = this.j;
 		for(int i = 0; i < _char.Length; ++i)
 		{
 			hyouzi += _char[i];

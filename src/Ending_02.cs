@@ -50,14 +50,15 @@ public class Ending_02 : MonoBehaviour
 	int eventNo = 1;
 
 	/// <summary>
-	/// Typing target follows counter: 0, 1, 3 and 4 map to labels1, labels2, labels4 and labels5,
-	/// and counter 2 types nothing.
+	/// Typing target follows counter as it is when typing starts: 0, 1, 3 and 4 map to labels1,
+	/// labels2, labels4 and labels5, and counter 2 types nothing.
 	/// </summary>
 	IEnumerator ShowText(string str)
 	{
 		char[] _char = str.ToCharArray();
 
 		string hyouzi = string.Empty;
+		int counter = this.counter;
 		for(int i = 0; i < _char.Length; ++i)
 		{
 			hyouzi += _char[i];
@@ -232,7 +233,8 @@ public class Ending_02 : MonoBehaviour
 
 	public void SkipButton()
 	{
-		// The current slide is not hidden here. GoToResult hides only slide 5.
+		// The current slide is hidden here; GoToResult hides slide 5.
+		slides[counter].SetActive(false);
 		trigger.ColliderOff();
 		GoToResult();
 	}

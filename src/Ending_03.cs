@@ -156,7 +156,7 @@ public class Ending_03 : MonoBehaviour
 
 	public void SkipButton()
 	{
-		slides[counter].SetActive(false);
+		slides[Mathf.Clamp(counter, 0, slides.Count - 1)].SetActive(false);
 		trigger.ColliderOff();
 		GoToResult();
 	}

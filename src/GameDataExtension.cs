@@ -49,8 +49,8 @@ public class GameDataExtension
                 param.Load(reader);
             }
 
-            // Runs only when the XML loaded and parsed; a parse failure skips it and is logged
-            // from the catch below.
+            // Runs only when the XML loaded and parsed; a read or parse failure skips it and is
+            // logged from the catch below.
             SetGameData();
 
             StringBuilder builder = new StringBuilder();
@@ -58,7 +58,7 @@ public class GameDataExtension
             builder.Append("------->読み込み成功");
             Debug.Log(builder.ToString());
         }
-        catch (XmlException e)
+        catch (Exception e)
         {
             StringBuilder builder = new StringBuilder();
             builder.AppendLine(e.Message);

@@ -318,11 +318,13 @@ public class GameManager13 : BaseGameManager {
     public void Pierrot1TweenEnd()
     {
         pierrot1.GetComponent<TweenPosition>().PlayReverse();
-        // Only the tween end that sees the counter at 4 schedules the check. The check then runs
-        // about 1 s after the fourth tap: 0.5 s for the push and 0.5 s after the figure returns.
-        // The counter is read when the tween ends, not when the tap happened.
+        // A tween end that sees the counter at 4 schedules the check, replacing one that an
+        // earlier tween end scheduled, so it runs once, about 1 s after the fourth tap: 0.5 s for
+        // the push and 0.5 s after the figure returns. The counter is read when the tween ends,
+        // not when the tap happened.
         if (pierrotCnt == 4)
         {
+            CancelInvoke("PierrotCheck");
             Invoke("PierrotCheck", 0.5f);
         }
     }
@@ -332,6 +334,7 @@ public class GameManager13 : BaseGameManager {
         pierrot2.GetComponent<TweenPosition>().PlayReverse();
         if (pierrotCnt == 4)
         {
+            CancelInvoke("PierrotCheck");
             Invoke("PierrotCheck", 0.5f);
         }
     }
@@ -341,6 +344,7 @@ public class GameManager13 : BaseGameManager {
         pierrot3.GetComponent<TweenPosition>().PlayReverse();
         if (pierrotCnt == 4)
         {
+            CancelInvoke("PierrotCheck");
             Invoke("PierrotCheck", 0.5f);
         }
     }
@@ -350,6 +354,7 @@ public class GameManager13 : BaseGameManager {
         pierrot4.GetComponent<TweenPosition>().PlayReverse();
         if (pierrotCnt == 4)
         {
+            CancelInvoke("PierrotCheck");
             Invoke("PierrotCheck", 0.5f);
         }
     }

@@ -393,6 +393,7 @@ public class GameManager25 : BaseGameManager {
             artDesign.SetActive(false);
             artTrueGate.SetActive(true);
             Session.SetBoolean("トゥルーエンドへの道OK", true);
+            keyget = false;
         }
         else if (Session.GetBoolean("トゥルーエンドへの道OK") && !keyget) {
             GetItem.OnItemGet("st25_item_key2", "HappyKeySt25");

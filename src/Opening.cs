@@ -49,6 +49,7 @@ public class Opening : MonoBehaviour
 
 	/// <summary>
 	/// Writes only into labels2[j], so it must start after j points at the label being shown.
+	/// Taps come back once the caption is typed.
 	/// </summary>
 	IEnumerator ShowText(string str)
 	{
@@ -62,6 +63,7 @@ public class Opening : MonoBehaviour
 			labels2[j].GetComponent<UILabel>().text = hyouzi;
 			yield return new WaitForSeconds(0.01f);
 		}
+		trigger.ColliderOn();
 	}
 
 	// Use this for initialization
@@ -104,7 +106,8 @@ public class Opening : MonoBehaviour
 			{
 				slides[0].SetActive(true);
 					// Steps labels1 from index 0 to 3, so the list needs 4 entries. The next tap
-					// starts the gradation and slide 1.
+					// starts the gradation and slide 1; taps stay off until GradationEnd's caption
+					// is typed.
 					if(i < 3)
 					{
 						i += 1;
@@ -119,6 +122,7 @@ public class Opening : MonoBehaviour
 						gradation_bottom.PlayForward();
 						slides[1].SetActive(true);
 						slides[1].GetComponent<TweenAlpha>().PlayForward();
+						yield break;
 					}
 
 				trigger.ColliderOn();

@@ -53,6 +53,8 @@ public class St21_Story : MonoBehaviour
 		char[] _char = str.ToCharArray();
 
 		string hyouzi = string.Empty;
+		// The caption is the one shown when typing starts, even if a tap moves on meanwhile.
+		int counter = this.counter, j = this.j, k = this.k;
 		for(int i = 0; i < _char.Length; ++i)
 		{
 			hyouzi += _char[i];
@@ -189,7 +191,8 @@ public class St21_Story : MonoBehaviour
 
 		StartCoroutine(ShowText(str01));
 
-		// Taps are re-enabled at once, so a tap can advance while the first label is still typing.
+		// Taps are re-enabled at once, so a tap can advance while the first label is still typing;
+		// that typing goes on in its own label.
 		trigger.ColliderOn();
 
 	}
@@ -235,8 +238,9 @@ public class St21_Story : MonoBehaviour
 
 	public void SkipButton()
 	{
-		// counter is at most 2 while slides are showing, so it indexes the visible slide.
-		slides[counter].SetActive(false);
+		// counter is at most 2 while slides are showing; after the last caption it is 3 and the
+		// last slide is still the one shown.
+		slides[Mathf.Clamp(counter, 0, slides.Count - 1)].SetActive(false);
 		trigger.ColliderOff();
 		GoToStage21();
 	}

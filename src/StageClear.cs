@@ -140,7 +140,7 @@ public class StageClear : Singleton<StageClear>
             notice.SetActive(PlayerPrefs.GetInt("コレクション追加", 0) == 1);
         }
         Singleton<StageGroup>.Instance.IsObjColl = true;
-        int clearstage = 0;
+        int clearstage = SceneMerge.GetActiveSceneID();
         ActTransmission.PostData postdata = new ActTransmission.PostData("clearstage", clearstage);
         StartCoroutine(ActTransmission.DataTransmission.LogToServer(false, postdata));
         AudioController.Play("アイテム選択");
@@ -390,11 +390,10 @@ public class StageClear : Singleton<StageClear>
 
         public void SetNumber(int number)
         {
-            // When a sprite is assigned it always shows "0", and number is used only by the label
-            // branch.
+            // A sprite, when assigned, is named for the number; else the labels show it.
             if (sprite != null)
             {
-                sprite.spriteName = "0";
+                sprite.spriteName = number.ToString();
             }
             else
             if (label != null)

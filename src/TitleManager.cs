@@ -74,11 +74,11 @@ public class TitleManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// istap stays set if the fade is active, so the buttons remain blocked until the scene
-    /// reloads.
+    /// A tap during a fade changes nothing and frees the buttons again.
     /// </summary>
     IEnumerator ISceneChange(string scenename = "") {
         if (CameraFade.IsActive) {
+            istap = false;
             yield break;
         }
         escape.Hide();

@@ -307,9 +307,9 @@ public partial class UpScreenGroup : Singleton<UpScreenGroup>
             Debug.Log("アップ画面がセットされていません！");
             return;
         }
-        // Accepts the close-up object itself; "Up" is stripped so _GetUpScreenObj can add it back,
-        // e.g. "UpSt2Box" -> "St2Box" -> "UpSt2Box".
-        OnUpScreen(obj.name.Replace("Up", string.Empty), issound);
+        // Accepts the close-up object itself; the leading "Up" is stripped so _GetUpScreenObj can
+        // add it back, e.g. "UpSt2Box" -> "St2Box" -> "UpSt2Box".
+        OnUpScreen(obj.name.StartsWith("Up") ? obj.name.Substring(2) : obj.name, issound);
     }
 
     private void AddAcitveObj(GameObject obj, bool issound)

@@ -37,7 +37,7 @@ public class DialogueTests
     [Fact]
     public void LinesAdvanceOnTapsWithTheirSpeakerAndTheLastTapEndsTheSend()
     {
-        var lines = new TextData.Data("t=アキ,,有,左,一行目+ハル,,有,右,二行目").Text["t"].LineData;
+        var lines = new TextData.Data("t=アキ,,有,左,一行目+ハル,,有,右,二行目+無(ハル),,有,右,三行目").Text["t"].LineData;
         bool ended = false;
         IEnumerator End() { ended = true; yield break; }
         manager.StartCoroutine(manager.GetTextWindow.TextSend(lines, 0.02f, false, true, null, End));
@@ -47,6 +47,9 @@ public class DialogueTests
         GameHost.Do("TextWindow");
         Assert.Equal("二行目", GameHost.Text());
         Assert.Equal("ハル", GameHost.Find("Right/NamePlate/NameLabel").GetComponent<UILabel>().text);
+        GameHost.Do("TextWindow");
+        Assert.Equal("三行目", GameHost.Text());
+        Assert.False(GameHost.Find("Right/NamePlate").activeSelf);   // a "無(...)" plate: the portrait without the name
         Assert.False(ended);
         GameHost.Do("TextWindow");
         Assert.True(ended);
@@ -71,5 +74,22 @@ public class DialogueTests
             Assert.True(ended);
             Assert.Equal("", GameHost.Text());
         }
+    }
+
+    [Fact]
+    public void ASkipWhileNoTextIsTypingDoesNotStopTheNextText()
+    {
+        BaseTextSend send = new BaseTextSend();
+        GameObject window = new GameObject("Window");
+        typeof(BaseTextSend).GetField("textwindow", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(send, window);
+        typeof(BaseTextSend).GetField("text_label", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(send, window.AddComponent<UILabel>());
+        manager.StartCoroutine(send.SetText("一行目", false, null, 0f, 0f));
+        Host.Settle();
+        send.SetTextButton(null);
+        bool ended = false;
+        manager.StartCoroutine(send.SetText("二行目", true, () => ended = true, 0f, 0f));
+        Host.Settle();
+        Assert.True(ended);
+        Assert.False(send.IsActive);
     }
 }

@@ -31,7 +31,13 @@ public class ScreenTests
         Assert.True(Obj("Text1_03").activeSelf);
         Assert.False(Obj("Text1_02").activeSelf);
 
-        GameHost.Do("Trigger OnTrigger");   // the gradation: Slide02 fades in, its end types the first caption
+        GameHost.Tap("Trigger", "OnTrigger");   // the gradation: Slide02 fades in, its end types the first caption
+        Host.Step(3);
+        Assert.False(GameHost.Tap("Trigger", "OnTrigger"));   // no tap lands until that caption is typed
+        for (int i = 0; i < 300 && Text("Text2_00") == "Text2_00"; i++) Host.Step();
+        Assert.False(TriggerOn());
+        Host.Settle();
+        Assert.True(TriggerOn());
         Assert.False(Obj("Slide01").activeSelf);
         Assert.Equal(1f, Alpha("Slide02"));
         Assert.Equal("Text2_00", Text("Text2_00"));
@@ -64,6 +70,8 @@ public class ScreenTests
     {
         PlayerPrefs.SetInt("ステージ1_解放", 0);
         PlayerPrefs.SetInt("コレクション_10", 1);
+        foreach (int i in new[] { 5, 7, 10 }) PlayerPrefs.SetInt("ステージ" + i + "_解放", 1);
+        PlayerPrefs.SetInt("ステージ7_クリア", 1);
         GameHost.Load("StageSelect");
         Assert.Equal(Enumerable.Range(1, 25).Select(i => "Stage" + i.ToString("00")),
             Obj("Grid").transform.Cast<Transform>().Select(t => t.name));
@@ -73,7 +81,10 @@ public class ScreenTests
         Assert.Equal(Color.gray, Obj("Stage01").GetComponent<UISprite>().color);
         Assert.False(Obj("Stage01/Cleared").activeSelf);
         Assert.False(Obj("Stage07/GrayFilter").activeSelf);
-        Assert.True(Obj("Stage07/Cleared").activeSelf);       // the script writes stages 2 to 25 cleared and open
+        Assert.True(Obj("Stage07/Cleared").activeSelf);
+        Assert.True(Obj("Stage08/GrayFilter").activeSelf);    // the saved progress stands: stage 8 is neither open nor cleared
+        Assert.False(Obj("Stage08/Cleared").activeSelf);
+        Assert.False(PlayerPrefs.HasKey("ステージ8_解放"));
         Assert.True(Obj("Stage05/Collection").activeSelf);
         Assert.False(Obj("Stage10/Collection").activeSelf);
 
@@ -110,8 +121,24 @@ public class ScreenTests
         Assert.Equal(1, PlayerPrefs.GetInt("一度St21みてるぅ"));
 
         GameHost.Load("St21_Story");
+        Taps(23);   // after the last caption, its slide still shown
         GameHost.Do("Skip SkipButton");
         Assert.Equal("Stage21", Host.ActiveScene);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Theory]
+    [InlineData("St21_Story")]
+    [InlineData("Ending_01")]
+    [InlineData("Ending_02")]
+    public void ATapWhileTheFirstCaptionIsTypedLeavesTheNextSlidesCaptionItsOwnText(string scene)
+    {
+        Host.LoadSceneNow(scene);
+        for (int i = 0; i < 300 && Text("Text1_00") == "Text1_00"; i++) Host.Step();
+        Assert.True(GameHost.Tap("Trigger", "OnTrigger"));
+        Host.Settle();
+        Assert.True(Obj("Text2_00").activeSelf);
+        Assert.Equal("Text2_00", Text("Text2_00"));
     }
 
     [Theory]
@@ -138,6 +165,7 @@ public class ScreenTests
         Assert.Equal("Title", Host.ActiveScene);
 
         GameHost.Load(scene);
+        Taps(taps);   // Skip after the last caption
         GameHost.Do("Skip SkipButton");
         Assert.Equal(1f, Alpha("ResultPanel"));
         Assert.Empty(Host.Errors);

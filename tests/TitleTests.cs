@@ -31,6 +31,19 @@ public class TitleTests
     }
 
     [Fact]
+    public void ATapDuringTheTitlesOwnFadeLeavesTheButtonsWorking()
+    {
+        Host.LoadSceneNow("Title");
+        Host.Step(2);
+        Assert.True(CameraFade.IsActive);
+        GameHost.Tap("Start", "OnStart");
+        Host.Settle();
+        Assert.Equal("Title", Host.ActiveScene);
+        GameHost.Do("Select OnSelect");
+        Assert.Equal("StageSelect", Host.ActiveScene);
+    }
+
+    [Fact]
     public void CollectionClearsItsFlag()
     {
         PlayerPrefs.SetInt("コレクション追加", 1);

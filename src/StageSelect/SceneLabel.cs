@@ -22,6 +22,9 @@ namespace StageSelect {
 
         GameObject cache_gameobj;
 
+        // ダブルタップを起こさせないフラグ
+        bool istap = false;
+
         public int Number { get; private set; }
 
         /// <summary>
@@ -92,7 +95,8 @@ namespace StageSelect {
             if (Number < 1) {
                 return;
             }
-			if (!CameraFade.IsActive) {
+			if (!CameraFade.IsActive && !istap) {
+				istap = true;
 				// Scene names are zero-padded to two digits, e.g. 7 -> "Stage07".
 				string scenename = PublicMethod.StringBuild("Stage", Number.ToString("d2"));
 				StartCoroutine(ISceneChange(scenename));

@@ -37,13 +37,9 @@ namespace StageSelect {
             }
             stage01.Init();
             stagelist.Add(stage01);
-            // Starts from 2 because stage01 is the template already placed in the grid. Every
-            // stage in the range is written as cleared and unlocked before its cell reads them.
+            // Starts from 2 because stage01 is the template already placed in the grid. Each cell
+            // reads its stage's saved unlock and clear.
             for (int i = 2; i < SceneMerge.StageSceneCount(); i++) {
-                string cleartag = PublicMethod.StringBuild("ステージ", i, "_クリア");
-                PlayerPrefs.SetInt(cleartag, 1);
-                string unlocktag = PublicMethod.StringBuild("ステージ", i, "_解放");
-                PlayerPrefs.SetInt(unlocktag, 1);
                 // Clones the stage01 cell; the name must be set before Init because Init parses
                 // it.
                 SceneLabel label = NGUITools.AddChild(stage.gameObject, stage01.gameObject).GetComponent<SceneLabel>();
