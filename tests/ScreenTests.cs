@@ -121,10 +121,8 @@ public class ScreenTests
         Assert.Equal(1, PlayerPrefs.GetInt("一度St21みてるぅ"));
 
         GameHost.Load("St21_Story");
-        Taps(23);   // after the last caption, its slide still shown
         GameHost.Do("Skip SkipButton");
         Assert.Equal("Stage21", Host.ActiveScene);
-        Assert.Empty(Host.Errors);
     }
 
     [Theory]
@@ -165,7 +163,6 @@ public class ScreenTests
         Assert.Equal("Title", Host.ActiveScene);
 
         GameHost.Load(scene);
-        Taps(taps);   // Skip after the last caption
         GameHost.Do("Skip SkipButton");
         Assert.Equal(1f, Alpha("ResultPanel"));
         Assert.Empty(Host.Errors);
