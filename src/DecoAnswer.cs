@@ -31,10 +31,10 @@ public class DecoAnswer : MonoBehaviour
 		// Stops a pending restore so a quick second Play keeps its full 0.25 s display.
 		StopCoroutine("IWait");
 		// Correct lights decos[1] and darkens decos[0]; a wrong answer does the opposite.
-		int a = isanswer ? 1 : 0;
-		int b = isanswer ? 0 : 1;
-		decos[a].spriteName = deco_names[a].Replace("_off", "_on");
-		decos[b].spriteName = deco_names[b].Replace("_on", "_off");
+		int onIndex = isanswer ? 1 : 0;
+		int offIndex = isanswer ? 0 : 1;
+		decos[onIndex].spriteName = deco_names[onIndex].Replace("_off", "_on");
+		decos[offIndex].spriteName = deco_names[offIndex].Replace("_on", "_off");
 		StartCoroutine("IWait");
 	}
 	IEnumerator IWait()

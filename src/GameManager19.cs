@@ -305,30 +305,30 @@ public class GameManager19 : BaseGameManager
         if (direction_pos.x > 50f)
         {
             //今の透明度から０をドラッグ距離に応じた割合で補間して現在の透明度を返す
-            float a = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.x * 0.0002f);
+            float trans = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.x * 0.0002f);
             //設定した割合で透明度を更新
-            blackpaint.SetColor(a);
+            blackpaint.SetColor(trans);
         }
         else if (direction_pos.x < -50f)
         {
             //今の透明度から０をドラッグ距離に応じた割合で補間して現在の透明度を返す
-            float b = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.x * -0.0002f);
+            float trans = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.x * -0.0002f);
             //設定した割合で透明度を更新
-            blackpaint.SetColor(b);
+            blackpaint.SetColor(trans);
         }
         else if (direction_pos.y > 50f)
         {
             //今の透明度から０をドラッグ距離に応じた割合で補間して現在の透明度を返す
-            float c = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.y * 0.0002f);
+            float trans = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.y * 0.0002f);
             //設定した割合で透明度を更新
-            blackpaint.SetColor(c);
+            blackpaint.SetColor(trans);
         }
         else if (direction_pos.y < -50f)
         {
             //今の透明度から０をドラッグ距離に応じた割合で補間して現在の透明度を返す
-            float d = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.y * -0.0002f);
+            float trans = Mathf.Lerp(blackpaint.color.a, 0, direction_pos.y * -0.0002f);
             //設定した割合で透明度を更新
-            blackpaint.SetColor(d);
+            blackpaint.SetColor(trans);
         }
         // Once alpha drops below 0.4 the note counts as cleaned. This check runs on every call,
         // including calls where no axis passed the 50-unit threshold.
