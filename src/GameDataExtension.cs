@@ -169,8 +169,7 @@ public class GameDataExtension
 
     private static string StringParse(string tag)
     {
-        string parse = Replace(param.SelectNodes(tag)[0].InnerText);
-        return parse;
+        return Replace(param.SelectNodes(tag)[0].InnerText);
     }
 
     private static decimal[] DecimalParses(string tag)
@@ -210,8 +209,7 @@ public class GameDataExtension
 
     private static string[] StringParses(string tag)
     {
-        string[] parse = Replace(param.SelectNodes(tag)[0].InnerText).Split(',');
-        return parse;
+        return Replace(param.SelectNodes(tag)[0].InnerText).Split(',');
     }
 
     private static string Replace(string text)

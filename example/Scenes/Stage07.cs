@@ -9,7 +9,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager07 gm = StageSkeleton.Build<GameManager07>(b);
+            StageSkeleton.Build<GameManager07>(b);
             StageSkeleton.Room(b, "白い扉", "DiaArrow click=DiaMove", "HeartArrow click=HeartRoomMove", "ハート光");
             StageSkeleton.Room(b, "ダイヤ1", "DiaShelf click=TapDiaShelfSt7", "Piano click=TapPiano",
                 "引き出し鍵St7 click=TapDiaKey", "St7風船 click=TapBalloon", "メモSt7 off tap TweenPosition end=MemoTweenEnd click=TapMemo");

@@ -9,7 +9,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager08 gm = StageSkeleton.Build<GameManager08>(b);
+            StageSkeleton.Build<GameManager08>(b);
             StageSkeleton.Room(b, "白い扉", "HeartArrow click=HeartRoomMove", "ハート光");
             StageSkeleton.Room(b, "ハート1", "GreenBear click=TapGreenBear");
             StageSkeleton.Room(b, "ダイヤ1", "DiaShelf click=TapDiaShelfSt8", "Statue click=TapDiaStatueLeft",

@@ -10,7 +10,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager09 gm = StageSkeleton.Build<GameManager09>(b);
+            StageSkeleton.Build<GameManager09>(b);
             StageSkeleton.Room(b, "白い扉", "DiaArrow click=DiaMove", "ダイヤ光", "SpadeGate click=TapSpadeGate",
                 "スペードロックチェーン TweenAlpha", "スペードロックキー TweenAlpha");
             StageSkeleton.Room(b, "ダイヤ1", "トランペット右 click=TapTrumpet", "DiaArt click=TapDiaArt", "トランペット絵画St9 off",

@@ -11,7 +11,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager10 gm = StageSkeleton.Build<GameManager10>(b);
+            StageSkeleton.Build<GameManager10>(b);
             StageSkeleton.Room(b, "白い扉", "SpadeArrow click=TapSpadeDoor", "スペード光");
             StageSkeleton.Room(b, "クローバー1", "ClubShelfLeft click=TapClubShelfLeft", "ClubShelfRight click=TapShelfRight",
                 "アイテムバケツSt10 click=TapBucket", "本St10 click=TapClubBook");

@@ -10,7 +10,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager11 gm = StageSkeleton.Build<GameManager11>(b);
+            StageSkeleton.Build<GameManager11>(b);
             StageSkeleton.Room(b, "白い扉", "SpadeArrow click=TapSpadeDoor", "スペード光");
             StageSkeleton.Room(b, "ハート1", "枝切りばさみ取手St11 click=TapShearsUnder");
             StageSkeleton.Room(b, "ダイヤ1", "DiaWindow click=TapDiaWindow");

@@ -11,7 +11,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager12 gm = StageSkeleton.Build<GameManager12>(b);
+            StageSkeleton.Build<GameManager12>(b);
             StageSkeleton.Room(b, "白い扉", "ClubArrow click=TapClubRoom", "クラブ光");
             StageSkeleton.Room(b, "クローバー1", "CushionLeft click=TapClubCussionLeft", "St12鍵 click=TapHeartKey", "St12メモ click=TapMemo");
             StageSkeleton.Room(b, "ハート1", "HeartWindow click=TapHeartWindow", "窓鍵St12");

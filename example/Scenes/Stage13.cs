@@ -9,7 +9,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager13 gm = StageSkeleton.Build<GameManager13>(b);
+            StageSkeleton.Build<GameManager13>(b);
             StageSkeleton.Room(b, "白い扉", "HeartDoor tap click=TapHeartDoor", "ハート光");
             StageSkeleton.Room(b, "ハート1", "パッチンSt13 tap click=TapPatching", "折り紙St13 tap click=TapMemo",
                 "Poster tap click=TapPoster", "ポスターメモSt13 off", "PierrotBox tap click=TapPierrot");

@@ -10,7 +10,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager14 gm = StageSkeleton.Build<GameManager14>(b);
+            StageSkeleton.Build<GameManager14>(b);
             StageSkeleton.Room(b, "白い扉", "ClubDoor tap click=ClubDoor", "クラブ光");
             StageSkeleton.Room(b, "クローバー1", "CushionLeft TweenPosition click=CussionLeft",
                 "ドライバーの芯St14 off tap click=TapDriverTop", "ClubShelfRight click=TapClubShelf");

@@ -12,7 +12,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager15 gm = StageSkeleton.Build<GameManager15>(b);
+            StageSkeleton.Build<GameManager15>(b);
             StageSkeleton.Room(b, "白い扉", "ClubDoor tap click=TapClubRoom", "クラブ光");
             StageSkeleton.Room(b, "クローバー1", "ClubShelfRight click=TapShelfRight");
             StageSkeleton.Room(b, "スペード1", "キャノン TweenPosition tap click=TapCanon", "コインSt15 off tap click=TapCoin");

@@ -8,7 +8,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager16 gm = StageSkeleton.Build<GameManager16>(b);
+            StageSkeleton.Build<GameManager16>(b);
             StageSkeleton.Room(b, "白い扉", "HeartDoor tap click=TapHeartRoom", "ハート光");
             StageSkeleton.Room(b, "ハート1", "UnderBed click=TapUnderSofa", "HeartRed tap click=TapHeartRed",
                 "HeartYellow tap click=TapHeartYellow", "HeartGreen tap click=TapHeartGreen",

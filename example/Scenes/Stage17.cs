@@ -9,7 +9,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager17 gm = StageSkeleton.Build<GameManager17>(b);
+            StageSkeleton.Build<GameManager17>(b);
             StageSkeleton.Room(b, "白い扉", "SpadeDoor tap click=TapSpadeRoom", "スペード光");
             StageSkeleton.Room(b, "スペード1", "FlagChl tap click=TapChl", "FlagGrc tap click=TapGrc", "FlagAus tap click=TapAus",
                 "FlagWhite tap click=TapWhite", "Guitar tap click=TapGuitar", "クリア光St17 off TweenAlpha tap click=TapClearLight");

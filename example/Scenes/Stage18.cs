@@ -9,7 +9,7 @@ namespace Example.Scenes
     {
         public static void Build(SceneBuilder b)
         {
-            GameManager18 gm = StageSkeleton.Build<GameManager18>(b);
+            StageSkeleton.Build<GameManager18>(b);
             StageSkeleton.Room(b, "白い扉", "ClubDoor tap click=TapClubRoom", "クラブ光");
             StageSkeleton.Room(b, "クローバー1", "Poster tap click=TapPoster");
             StageSkeleton.Room(b, "ハート1", "HeartWindow click=TapHeartWindow", "クッション切れ目St18 tap click=TapCussion",

@@ -12,7 +12,7 @@ public static class NGUITools
 	/// <summary>A copy of prefab under parent at local zero (layer ignored).</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		return Attach(parent, Object.Instantiate(prefab) as GameObject);
+		return Attach(parent, Object.Instantiate(prefab));
 	}
 
 	static GameObject Attach(GameObject parent, GameObject go)
