@@ -1,4 +1,4 @@
-// The start: a console host. `dotnet run --project example -- [SceneName [key=number ...]]` (default Title;
+// The console host. `dotnet run --project example -- [SceneName [key=number ...]]` (default Title;
 // key=number: saved PlayerPrefs to start with) loads the scene and reads one command per line from standard
 // input, printing the game's log and a state line after each.
 using System;

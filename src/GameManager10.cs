@@ -731,7 +731,7 @@ public class GameManager10 : BaseGameManager
     }
 
     /// <summary>
-    /// The dia shelf's flags are never reset in the code shown, so its desk line plays only once
+    /// The dia shelf's flags are never reset in this class, so its desk line plays only once
     /// per session.
     /// </summary>
     public void TapDiaShelfLeft()

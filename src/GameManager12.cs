@@ -617,7 +617,7 @@ public class GameManager12 : BaseGameManager
 	}
 
 	/// <summary>
-	/// The dia shelf flags are never reset in the code shown, so the 机 text shows once per drawer.
+	/// The dia shelf flags are never reset in this class, so the 机 text shows once per drawer.
 	/// </summary>
 	public void TapDiaShelfLeft()
 	{

@@ -3,7 +3,7 @@ using Example;
 using UnityEngine;
 using Xunit;
 
-/// <summary>First-commit components that a scene holds and no script calls: built as a scene would hold them.</summary>
+/// <summary>Components that a scene holds and no script calls: built as a scene would hold them.</summary>
 public class SceneObjectTests
 {
     [Fact]
